@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.IO;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Media;
@@ -184,6 +186,7 @@ namespace MyFirstGame
         private int mx;
         private int my;
         private bool mpressed;
+        private string archivoPartida = Path.Combine(AppContext.BaseDirectory, "partida.txt");
 
         /// <summary>
         /// The boss sprite and its hit rectangle both start at x = 800 and are moved together, so
@@ -227,6 +230,46 @@ namespace MyFirstGame
             spritePosREC.X = 800;
             GameisWin = false;
             BossHP = 20000;
+        }
+
+        /// <summary>
+        /// Writes the values that ResetAll restores to the save file, one per line.
+        /// </summary>
+        public void Guardar()
+        {
+            File.WriteAllText(archivoPartida, FormattableString.Invariant(
+                $"{myVector.X}\n{myVector.Y}\n{HPCurRec.Width}\n{ShellHP}\n{score}\n{Destoyed}\n{BossHP}\n{SpriteTexture.position.X}\n{isGameOver}\n{GameisWin}\n"));
+        }
+
+        /// <summary>
+        /// Reads the save file back into the round and starts it. Without a save file nothing changes.
+        /// </summary>
+        public void Cargar()
+        {
+            if (!File.Exists(archivoPartida))
+                return;
+            string[] valores = File.ReadAllLines(archivoPartida);
+            myVector.X = float.Parse(valores[0], CultureInfo.InvariantCulture);
+            myVector.Y = float.Parse(valores[1], CultureInfo.InvariantCulture);
+            myRectangle.X = (int)myVector.X;
+            myRectangle.Y = (int)myVector.Y;
+            HPCurRec.Width = int.Parse(valores[2]);
+            ShellHP = float.Parse(valores[3], CultureInfo.InvariantCulture);
+            score = float.Parse(valores[4], CultureInfo.InvariantCulture);
+            Destoyed = int.Parse(valores[5]);
+            BossHP = int.Parse(valores[6]);
+            SpriteTexture.position.X = float.Parse(valores[7], CultureInfo.InvariantCulture);
+            spritePosREC.X = (int)SpriteTexture.position.X;
+            isGameOver = bool.Parse(valores[8]);
+            GameisWin = bool.Parse(valores[9]);
+            permitirmovbala = Destoyed != 35;
+            if (shotisactive == false)
+            {
+                PlayerShotRec.X = myRectangle.X + 25;
+                PlayerShotRec.Y = myRectangle.Y + 15;
+            }
+            BossHPBarFillerRec.Width = (BossHP) * 100 / 20000;
+            GameStarted = true;
         }
 
         /// <summary>
@@ -417,8 +460,10 @@ namespace MyFirstGame
                                 GameStarted = true;
                                 break;
                             case 1:
+                                Guardar();
                                 break;
                             case 2:
+                                Cargar();
                                 break;
                             case 3:
                                 this.Exit();
@@ -459,8 +504,10 @@ namespace MyFirstGame
                         GameStarted = true;
                         break;
                     case 1:
+                        Guardar();
                         break;
                     case 2:
+                        Cargar();
                         break;
                     case 3:
                         this.Exit();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -14,7 +13,7 @@ namespace MyFirstGame
     /// Three parallel lists (text, position, scale) share one index per item and must always grow
     /// together.
     /// </summary>
-    class Menu
+    partial class Menu
     {
         /// <summary>
         /// Once this many items exist, further addItemMenu calls are ignored without any signal.
