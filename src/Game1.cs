@@ -223,6 +223,7 @@ namespace MyFirstGame
             // PosXShot/PosYShot.
             PlayerShotRec.X = PosX + 25;
             PlayerShotRec.Y = PosY + 15;
+            shotisactive = false;
             Destoyed = 0;
             permitirmovbala = true;
             score = 0;
@@ -424,8 +425,8 @@ namespace MyFirstGame
         }
 
         /// <summary>
-        /// The menu input below runs every frame even while playing. Enter with "Salir" still
-        /// selected exits mid-game.
+        /// The menu input below runs every frame even while playing, but "Salir" exits only from
+        /// the menu.
         /// </summary>
         protected override void Update(GameTime gameTime)
         {
@@ -466,7 +467,8 @@ namespace MyFirstGame
                                 Cargar();
                                 break;
                             case 3:
-                                this.Exit();
+                                if (GameStarted == false)
+                                    this.Exit();
                                 break;
                         }
                     }
@@ -510,7 +512,8 @@ namespace MyFirstGame
                         Cargar();
                         break;
                     case 3:
-                        this.Exit();
+                        if (GameStarted == false)
+                            this.Exit();
                         break;
                 }
             }

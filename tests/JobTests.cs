@@ -270,11 +270,20 @@ namespace MyFirstGame.Tests
         }
 
         [Fact]
-        public void Salir_ExitsTheGame()
+        public void Salir_ExitsTheGameFromTheMenu_ButNotDuringARound()
         {
-            using (Play play = new Play())
+            using (Play play = new Play(started: true))
             {
                 play.Press(Keys.Up);
+                play.Frames(1, Keys.Enter);
+                Rectangle salir = play.Menu.tamanoItem(3);
+                play.Point(salir.Center.X, salir.Center.Y);
+                Play.Button("mousedown");
+                play.Frames(2);
+                Play.Button("mouseup");
+                play.Frames(1);
+                Assert.Equal(0, Play.Of<int>(play.Get<object>("Platform"), "_isExiting"));
+                play.Frames(1, Keys.Escape);
                 play.Frames(1, Keys.Enter);
                 Assert.Equal(1, Play.Of<int>(play.Get<object>("Platform"), "_isExiting"));
             }
