@@ -161,8 +161,8 @@ namespace MyFirstGame
         //
 
         //Hitboxs
-        Texture2D quince, quince2;
-        Rectangle quincerec, quincerec2;
+        Texture2D hitBelow, hitUp;
+        Rectangle hitBelowRec, hitUpRec;
         //
 
         private Texture2D ShellHPBar;
@@ -394,13 +394,13 @@ namespace MyFirstGame
             ShellText = Content.Load<SpriteFont>("ShellText");
             vecShellText = new Vector2((base.Window.ClientBounds.Width / 2) - 50, 5);
 
-            quince = Content.Load<Texture2D>("HITBelow");
+            hitBelow = Content.Load<Texture2D>("HITBelow");
             // Lower Shell hitbox. The boss touching it also ends the game.
-            quincerec = new Rectangle(57, 400, 41, 66);
+            hitBelowRec = new Rectangle(57, 400, 41, 66);
 
-            quince2 = Content.Load<Texture2D>("HITUP");
+            hitUp = Content.Load<Texture2D>("HITUP");
             // Upper Shell hitbox. Hits here cost more Shell HP than the lower one.
-            quincerec2 = new Rectangle(25, 320, 105, 77);
+            hitUpRec = new Rectangle(25, 320, 105, 77);
 
             ShellHPBar = Content.Load<Texture2D>("ShellHP");
             ShellHPBarRec = new Rectangle((base.Window.ClientBounds.Width / 2) - 50, 35, 104, 14);
@@ -887,7 +887,7 @@ namespace MyFirstGame
                             score += randomscore;
                         }
 
-                        if (spritePosREC.Intersects(quincerec))
+                        if (spritePosREC.Intersects(hitBelowRec))
                         {
                             isGameOver = true;
                         }
@@ -938,14 +938,14 @@ namespace MyFirstGame
                 }
                     
                 // Damage repeats every frame of overlap, so one pass can take several bites.
-                if (BallRectangle.Intersects(quincerec) == true)
+                if (BallRectangle.Intersects(hitBelowRec) == true)
                     {
                         isHit = true;
                         Shell = Content.Load<Texture2D>("shell1HIT");
                         ShellHP -= GetRandomInt(25, 50);
                     }
 
-                    if (BallRectangle.Intersects(quincerec2) == true)
+                    if (BallRectangle.Intersects(hitUpRec) == true)
                     {
                         isHit = true;
                     Shell = Content.Load<Texture2D>("shell1HIT");
