@@ -520,10 +520,6 @@ namespace MyFirstGame
             if(GameStarted == true)
             {
                 
-                    float Oldpos;
-
-                    Oldpos = myVector.Y;
-
                     KeyboardState state = Keyboard.GetState();
                     //Movimiento para la derecha
                     if (state.IsKeyDown(Keys.Right) && isDown == false && isGameOver == false)
@@ -706,7 +702,6 @@ namespace MyFirstGame
                 
 
 
-                int pos = myRectangle.Y;
                 //salto
                 if (onAir == true && isGameOver == false)
                 {
@@ -866,8 +861,7 @@ namespace MyFirstGame
                         permitirmovbala = false;
                         BallRectangle.X = 800;
                         BallRectangle.Y = 0;
-                        float timer = (float)gameTime.ElapsedGameTime.TotalSeconds;
-                        SpriteTexture.UpdateFrame(timer);
+                        SpriteTexture.UpdateFrame((float)gameTime.ElapsedGameTime.TotalSeconds);
                         // In the boss phase base.Update also runs again at the end of Update, so
                         // it is called twice per frame here.
                         base.Update(gameTime);

@@ -185,9 +185,9 @@ namespace MyFirstGame
                         // The icon sits just left of the text, one texture width away, and keeps
                         // its own size.
                         spriteBatch.Draw(check,
-                            new Vector2(posicion.X - (int)check.Width, posicion.Y), Color.White);
+                            new Vector2(posicion.X - check.Width, posicion.Y), Color.White);
                     }
-                    spriteBatch.DrawString(fuente, itemsMenu[(int)indexItem], posicion, seleccionado,
+                    spriteBatch.DrawString(fuente, itemsMenu[indexItem], posicion, seleccionado,
                         0.0f, new Vector2(0, 0), (float)escala[indexItem], SpriteEffects.None, 0);
                 }
                     // El item no esta seleccionado
@@ -196,7 +196,7 @@ namespace MyFirstGame
                     Vector2 posicion = posicionItems[indexItem];
                     posicion.X -= (float)(escala[indexItem] / 2);
                     posicion.Y -= (float)(escala[indexItem] / 2);
-                    spriteBatch.DrawString(fuente, itemsMenu[(int)indexItem], posicion, noSeleccionado,
+                    spriteBatch.DrawString(fuente, itemsMenu[indexItem], posicion, noSeleccionado,
                         0.0f, new Vector2(0,0), (float)escala[indexItem], SpriteEffects.None, 0);
                 }
             }
