@@ -19,10 +19,6 @@ namespace MyFirstGame
         /// Passed to TexturaAnimada for the boss animation.
         /// </summary>
         const int FRAMES = 20; //The numbers of frames in sprite sheet
-        /// <summary>
-        /// Also used as the 10 px height of both HP filler bars, so changing the playback speed
-        /// changes their height.
-        /// </summary>
         const int FRAMESPERSEC = 10; //Playback speed
         bool isHit = false;
         /// <summary>
@@ -209,10 +205,10 @@ namespace MyFirstGame
         public void ResetAll()
         {
 
-            myRectangle.X = 0;
-            myRectangle.Y = 435;
-            myVector.X = 0;
-            myVector.Y = 435;
+            myRectangle.X = PosX;
+            myRectangle.Y = PosY;
+            myVector.X = PosX;
+            myVector.Y = PosY;
             BallRectangle.X = 800;
             isGameOver = false;
             HPCurRec.Width = 91;
@@ -318,7 +314,7 @@ namespace MyFirstGame
             BossHPBarRec = new Rectangle(600, 32, 104, 14);
             // Inset 2 px inside the 104x14 frame. Width 100 lets the width equal the HP
             // percentage.
-            BossHPBarFillerRec = new Rectangle(602, 34, 100, FRAMESPERSEC);
+            BossHPBarFillerRec = new Rectangle(602, 34, 100, 10);
 
             Ganaste = Content.Load<SpriteFont>("Ganaste");
             Ganastevec = new Vector2(base.Window.ClientBounds.Width / 2 - 50, base.Window.ClientBounds.Height / 2 - 50);
@@ -359,7 +355,7 @@ namespace MyFirstGame
 
             //Player rectangle and vector
             myRectangle = new Rectangle(PosX, PosY, 31, 41);
-            myVector = new Vector2(0, 435);
+            myVector = new Vector2(PosX, PosY);
             //
 
             //HP
@@ -407,7 +403,7 @@ namespace MyFirstGame
 
             ShellHPBarFiller = Content.Load<Texture2D>("ShellHPFiller");
             // Like the boss bar: 2 px inset, 100 px wide, so the width is a percentage.
-            ShellHPBarRecFiller = new Rectangle((base.Window.ClientBounds.Width / 2) - 48, 37, 100, FRAMESPERSEC);
+            ShellHPBarRecFiller = new Rectangle((base.Window.ClientBounds.Width / 2) - 48, 37, 100, 10);
 
             //Shots
 
@@ -524,9 +520,7 @@ namespace MyFirstGame
                     //Movimiento para la derecha
                     if (state.IsKeyDown(Keys.Right) && isDown == false && isGameOver == false)
                     {
-                        // 31 is the player width from myRectangle, which keeps the sprite inside
-                        // the window.
-                        if (myVector.X <= base.Window.ClientBounds.Width - 31)
+                        if (myVector.X <= base.Window.ClientBounds.Width - myRectangle.Width)
                         {
                             myVector.X += velocidad;
                             myRectangle.X += velocidad;
