@@ -1,6 +1,3 @@
-#region Using Statements
-#endregion
-
 namespace MyFirstGame
 {
     /// <summary>
